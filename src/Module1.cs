@@ -584,7 +584,7 @@ internal unsafe static void Cylinder_Build(Cylinder* cylinder, float thickness, 
 /// because Application.Run blocks until its form closes.
 /// </summary>
 [STAThread]
-internal static int main(string[] args)
+internal static int Main(string[] args)
 {
     // Both settings must come before the first form is created, otherwise
     // SetCompatibleTextRenderingDefault throws.

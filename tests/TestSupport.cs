@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+
+namespace BIPSViewer.Tests
+{
+    /// <summary>
+    /// Reaches the form's private members by name, and writes image files in the README's layout.
+    /// </summary>
+    internal static class TestSupport
+    {
+        const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Get<T>(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            object instance = target is Type ? null : target;
+            FieldInfo field = type.GetField(name, Flags);
+            if (field != null)
+            {
+                return (T)field.GetValue(instance);
+            }
+            return (T)type.GetProperty(name, Flags).GetValue(instance, null);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, Flags).SetValue(target, value);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            try
+            {
+                return type.GetMethod(name, Flags).Invoke(target is Type ? null : target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Writes an image file: the 108-byte header, then lineCount lines of angularResolution
+        /// RGB pixels; pixel(line, x) gives each pixel's colour as 0xRRGGBB.
+        /// </summary>
+        public static void WriteBip(string path, int angularResolution, int lineCount, float startDepth, float depthStep,
+            char orientation, char direction, Func<int, int, int> pixel, string locality = "Site", string boring = "B-1")
+        {
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write(Encoding.ASCII.GetBytes("BIPS"));
+                w.Write(1);
+                w.Write(Fixed(locality, 20));
+                w.Write(Fixed(boring, 20));
+                w.Write((short)1);
+                w.Write((byte)orientation);
+                w.Write((byte)direction);
+                w.Write(0.5f);
+                w.Write(Fixed("2026/12/01", 12));
+                w.Write(Fixed("10:20:30", 12));
+                w.Write(10);
+                w.Write(20);
+                w.Write(30);
+                w.Write(lineCount);
+                w.Write(startDepth);
+                w.Write(depthStep);
+                w.Write(angularResolution);
+                for (int line = 0; line < lineCount; line++)
+                {
+                    for (int x = 0; x < angularResolution; x++)
+                    {
+                        int c = pixel(line, x);
+                        w.Write((byte)(c >> 16));
+                        w.Write((byte)(c >> 8));
+                        w.Write((byte)c);
+                    }
+                }
+            }
+        }
+
+        static byte[] Fixed(string text, int size)
+        {
+            byte[] bytes = new byte[size];
+            Encoding.UTF8.GetBytes(text, 0, text.Length, bytes, 0);
+            return bytes;
+        }
+    }
+}
