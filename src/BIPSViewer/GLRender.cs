@@ -12,14 +12,14 @@ namespace BIPSViewer
 
         public GLRender(Control target) { }
         public bool isSupported { get { return false; } }
-        public void setExpansionMode(sbyte orientation) { throw new NotImplementedException(); }
-        public void setWin32Scale(float zoom) { throw new NotImplementedException(); }
-        public void updateTex(uint width, uint height, void* argb) { throw new NotImplementedException(); }
-        public void updateCompassTex(uint width, uint height, void* argb) { throw new NotImplementedException(); }
-        public void deleteTex() { throw new NotImplementedException(); }
-        public void resizeScene() { throw new NotImplementedException(); }
-        public void setInsideMode(bool insideMode) { throw new NotImplementedException(); }
-        public void setBackgroundColor(float level) { throw new NotImplementedException(); }
-        public void draw(int originY, int marginBottom, float rotateAngle, float displayAngle, int bottomGuagePos) { throw new NotImplementedException(); }
+        public void setExpansionMode(sbyte orientation) { }
+        public void setWin32Scale(float zoom) { }
+        public void updateTex(uint width, uint height, void* argb) { }
+        public void updateCompassTex(uint width, uint height, void* argb) { }
+        public void deleteTex() { }
+        public void resizeScene() { }
+        public void setInsideMode(bool insideMode) { }
+        public void setBackgroundColor(float level) { }
+        public void draw(int originY, int marginBottom, float rotateAngle, float displayAngle, int bottomGuagePos) { }
     }
 }
