@@ -1204,7 +1204,7 @@ namespace BIPSViewer
                     // If none matches, nothing is selected.
                     if (curDir.Contains(strDrive))
                     {
-                        driveComboBox.SelectedIndex = n;
+                        driveComboBox.SelectedIndex = driveComboBox.Items.IndexOf(strDrive);
                     }
 
                     n++;
@@ -2055,6 +2055,7 @@ namespace BIPSViewer
                             if (newBidFile.load(str))
                             {
                                 mBidFile = newBidFile;
+                                applyBidFile();
                             }
                             mainPictureBox.Invalidate();
                         }
