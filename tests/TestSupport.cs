@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Collections.Generic;
 using System.Text;
+using System.Windows.Forms;
 
 namespace BIPSViewer.Tests
 {
@@ -40,6 +42,64 @@ namespace BIPSViewer.Tests
             {
                 throw e.InnerException;
             }
+        }
+
+        /// <summary>
+        /// Runs action while a timer answers each modal dialog it opens: answer gets the dialog
+        /// and closes it (null: Cancel). Gives the texts the dialogs showed.
+        /// </summary>
+        public static List<string> AnswerDialogs(Action action, Action<Form> answer = null)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(GetOpenForms()))
+                {
+                    if (form.Modal && form.Visible)
+                    {
+                        texts.Add(AllText(form));
+                        if (answer != null)
+                        {
+                            answer(form);
+                        }
+                        if (form.Visible)
+                        {
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        static IEnumerable<Form> GetOpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                yield return form;
+            }
+        }
+
+        public static string AllText(Control control)
+        {
+            StringBuilder text = new StringBuilder(control.Text);
+            foreach (Control child in control.Controls)
+            {
+                text.Append("\n").Append(AllText(child));
+            }
+            return text.ToString();
         }
 
         /// <summary>
