@@ -45,8 +45,8 @@ namespace BIPSViewer.Tests
         [TearDown]
         public void CloseForm()
         {
+            // Close disposes the form, and the form frees its header once.
             form.Close();
-            form.Dispose();
             Directory.SetCurrentDirectory(startDirectory);
             Directory.Delete(dir, true);
         }
@@ -80,9 +80,14 @@ namespace BIPSViewer.Tests
             Application.DoEvents();
         }
 
+        protected void* Handle()
+        {
+            return TestSupport.GetPointer(form, "handleBip").ToPointer();
+        }
+
         protected float CurrentDepth()
         {
-            return Module1.BIPSCORE_getDepth(Get<IntPtr>("handleBip").ToPointer(), Get<int>("mCurrentLine"));
+            return Module1.BIPSCORE_getDepth(Handle(), Get<int>("mCurrentLine"));
         }
 
         protected Bitmap Render()

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
@@ -24,6 +25,21 @@ namespace BIPSViewer.Tests
                 return (T)field.GetValue(instance);
             }
             return (T)type.GetProperty(name, Flags).GetValue(instance, null);
+        }
+
+        /// <summary>
+        /// A pointer field's value (Mono's reflection cannot read pointer fields).
+        /// </summary>
+        public static IntPtr GetPointer(object target, string name)
+        {
+            DynamicMethod method = new DynamicMethod("get" + name, typeof(IntPtr), new[] { typeof(object) }, target.GetType(), true);
+            ILGenerator il = method.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Castclass, target.GetType());
+            il.Emit(OpCodes.Ldfld, target.GetType().GetField(name, Flags));
+            il.Emit(OpCodes.Conv_I);
+            il.Emit(OpCodes.Ret);
+            return (IntPtr)method.Invoke(null, new[] { target });
         }
 
         public static void Set(object target, string name, object value)
@@ -64,7 +80,7 @@ namespace BIPSViewer.Tests
                         {
                             answer(form);
                         }
-                        if (form.Visible)
+                        else
                         {
                             form.DialogResult = DialogResult.Cancel;
                         }

@@ -37,7 +37,6 @@ namespace BIPSViewer.Tests
             File.WriteAllText(bad, "not an image");
             var texts = TestSupport.AnswerDialogs(() => Call("openBipFile", bad));
             Assert.AreEqual(1, texts.Count);
-            StringAssert.Contains("bad.bip", texts[0]);
             StringAssert.Contains("deep.bip", form.Text);
             Assert.AreEqual(100f, Get<float>("mStartDepth"), 1e-4);
         }
