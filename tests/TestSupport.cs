@@ -67,24 +67,35 @@ namespace BIPSViewer.Tests
         public static List<string> AnswerDialogs(Action action, Action<Form> answer = null)
         {
             List<string> texts = new List<string>();
+            List<Form> answered = new List<Form>();
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                foreach (Form form in new List<Form>(GetOpenForms()))
+                // Only the topmost dialog: answering one may open another, whose ticks come nested.
+                Form top = null;
+                foreach (Form form in GetOpenForms())
                 {
                     if (form.Modal && form.Visible)
                     {
-                        texts.Add(AllText(form));
-                        if (answer != null)
-                        {
-                            answer(form);
-                        }
-                        else
-                        {
-                            form.DialogResult = DialogResult.Cancel;
-                        }
+                        top = form;
                     }
+                }
+                if (top == null || answered.Contains(top))
+                {
+                    return;
+                }
+                answered.Add(top);
+                texts.Add(AllText(top));
+                if (answer != null && top.AcceptButton != null)
+                {
+                    // Posted, so that this timer ticks again in the dialogs that the answer opens.
+                    top.BeginInvoke(answer, top);
+                }
+                else
+                {
+                    // A message box, or a dialog to cancel.
+                    top.DialogResult = answer != null ? DialogResult.OK : DialogResult.Cancel;
                 }
             };
             timer.Start();
