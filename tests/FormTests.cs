@@ -13,11 +13,22 @@ namespace BIPSViewer.Tests
     [SetUpFixture]
     public class TestEnvironment
     {
+        string home;
+
         [SetUp]
         public void SetUp()
         {
-            string home = Path.Combine(Path.GetTempPath(), "bipshome" + Guid.NewGuid().ToString("N"));
+            home = Path.Combine(Path.GetTempPath(), "bipshome" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            if (Directory.Exists(home))
+            {
+                Directory.Delete(home, true);
+            }
         }
     }
 
