@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace BIPSViewer
 {
     /// <summary>
-    /// Stand-in for the core renderer (written for this port): draws the unrolled image as a
+    /// The core renderer: draws the unrolled image as a
     /// textured cylinder (Module1's Cylinder_Draw) in the core picture box, with a compass above it,
     /// through the OpenGL, WGL and GDI imports in Module1. Model units are pixels of the picture box;
     /// row y of the box is model y = -y, so the core stays in step with the depth guide drawn on the

@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 
 namespace BIPSViewer
 {
-    // Stand-in written for this port: the core view's compass texture and its snapshot.
+    // The core view's compass texture and its snapshot.
     partial class mainForm
     {
         /// <summary>
