@@ -167,13 +167,7 @@ namespace BIPSViewer
                 mCylinder = (Cylinder*)Module1.malloc((uint)sizeof(Cylinder));
                 Module1.Cylinder_Init(mCylinder);
             }
-            if (mTexture == 0)
-            {
-                uint name;
-                Module1.glGenTextures(1, &name);
-                mTexture = name;
-            }
-            loadTexture(mTexture, width, height, argb);
+            mTexture = loadTexture(mTexture, width, height, argb);
             mTexHeight = height;
         }
 
@@ -193,23 +187,25 @@ namespace BIPSViewer
                 mCompass->ringTexture = 0;
                 mCompass->letterTexture = 0;
             }
-            if (mCompass->ringTexture == 0)
-            {
-                uint name;
-                Module1.glGenTextures(1, &name);
-                mCompass->ringTexture = name;
-            }
-            loadTexture(mCompass->ringTexture, width, height, argb);
+            mCompass->ringTexture = loadTexture(mCompass->ringTexture, width, height, argb);
         }
 
-        private void loadTexture(uint name, uint width, uint height, void* argb)
+        /// <summary>
+        /// Loads ARGB rows into the texture name, or into a new one when name is 0; gives the name.
+        /// </summary>
+        private uint loadTexture(uint name, uint width, uint height, void* argb)
         {
+            if (name == 0)
+            {
+                Module1.glGenTextures(1, &name);
+            }
             Module1.glBindTexture(GL_TEXTURE_2D, name);
             Module1.glTexParameterf(GL_TEXTURE_2D, GL_TEXTURE_MIN_FILTER, GL_LINEAR);
             Module1.glTexParameterf(GL_TEXTURE_2D, GL_TEXTURE_MAG_FILTER, GL_LINEAR);
             Module1.glTexParameterf(GL_TEXTURE_2D, GL_TEXTURE_WRAP_T, GL_CLAMP_TO_EDGE);
             Module1.glTexImage2D(GL_TEXTURE_2D, 0, (int)GL_RGBA, (int)width, (int)height, 0,
                 GL_BGRA, GL_UNSIGNED_BYTE, argb);
+            return name;
         }
 
         /// <summary>
