@@ -56,6 +56,17 @@ namespace BIPSViewer.Tests
         }
 
         [Test]
+        public void ExitWithAnImageOpenFreesItsHeaderOnce()
+        {
+            Call("openBipFile", WriteImage("a.bip", 360, 0f, 'A'));
+            Call("openBipFile", WriteImage("b.bip", 360, 0f, 'A'));
+            // Application.Exit closes the form, then disposes it again under Mono.
+            form.Close();
+            Assert.AreEqual(IntPtr.Zero, TestSupport.GetPointer(form, "mpBipHeader"));
+            form.Dispose();
+        }
+
+        [Test]
         public void TheMonitorChoiceIsThereAfterARestart()
         {
             Click("set3ToolStripMenuItem");

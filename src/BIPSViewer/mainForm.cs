@@ -184,6 +184,7 @@ namespace BIPSViewer
             if (mpBipHeader != null)
             {
                 Module1.free(mpBipHeader);
+                mpBipHeader = null;
             }
         }
 
