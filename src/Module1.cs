@@ -344,8 +344,9 @@ internal unsafe static uint BIPSCORE_getVersion(void* handle)
 }
 /// <summary>
 /// Returns the index of the first record after pos whose depth lies on a 0.01 step and differs from
-/// the step at pos. A null handle returns pos unchanged. Example: at 12.345 the steps are 12345,
-/// and the loop stops at the first record reaching 12350.
+/// the step at pos, or the line count when no later record of the file reaches one. A null handle
+/// returns pos unchanged. Example: at 12.345 the steps are 12345, and the loop stops at the first
+/// record reaching 12350.
 /// </summary>
 internal unsafe static long BIPSCORE_getNextFixedDepthPos(void* handle, long pos)
 {
@@ -356,7 +357,8 @@ internal unsafe static long BIPSCORE_getNextFixedDepthPos(void* handle, long pos
         float startDepth = BIPSCORE_getDepth(handle, pos);
         // Dividing by 100 gives steps of 0.001, so step % 10 == 0 marks whole multiples of 0.01.
         long startStep = (int)(float)((startDepth + (double)0.00001f) * 100000.0) / 100;
-        while (true)
+        long count = BIPSCORE_getTotalLineCount(handle);
+        while (next < count)
         {
             float depth = BIPSCORE_getDepth(handle, next);
             long step = (int)(float)((depth + (double)0.00001f) * 100000.0) / 100;

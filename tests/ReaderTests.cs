@@ -59,6 +59,8 @@ namespace BIPSViewer.Tests
             Assert.AreEqual(0xFF400105u, argb[5]);
             Assert.AreEqual(0xFF400307u, argb[2 * 8 + 7]);
             Assert.AreEqual(0u, argb[3 * 8], "lines past the end stay transparent");
+            // No later line reaches the next 0.01 m mark (12.510): the search stops at the line count.
+            Assert.AreEqual(4L, Module1.BIPSCORE_getNextFixedDepthPos(handle, 0));
 
             // Inverse mode counts the lines from the last one: the depth falls as the line grows.
             Module1.BIPSCORE_setInverseMode(handle, 1);
