@@ -177,7 +177,8 @@ namespace BIPSViewer
         }
 
         /// <summary>
-        /// Frees only the native header block. The file handle is closed in exitButton_Click.
+        /// Frees only the native header block. The file handle is closed in exitButton_Click and
+        /// mainForm_FormClosing.
         /// </summary>
         unsafe void __releaseResource()
         {
@@ -323,10 +324,10 @@ namespace BIPSViewer
 
                 // 描画
                 g.DrawImage(bmpCore, rectDest, rectSrc, GraphicsUnit.Pixel);
+                bmpCore.Dispose();
             }
 
-            // The extension test is case sensitive, so ".BMP" is saved as JPEG.
-            if (Path.GetExtension(fileName) == ".bmp")
+            if (string.Equals(Path.GetExtension(fileName), ".bmp", StringComparison.OrdinalIgnoreCase))
             {
                 imgOut.Save(fileName, ImageFormat.Bmp);
             }
@@ -334,7 +335,8 @@ namespace BIPSViewer
             {
                 imgOut.Save(fileName, ImageFormat.Jpeg);
             }
-
+            g.Dispose();
+            imgOut.Dispose();
 
             return false;
         }
@@ -839,6 +841,10 @@ namespace BIPSViewer
                     }
                 }
             }
+            pen.Dispose();
+            brush.Dispose();
+            f.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>
@@ -1091,6 +1097,13 @@ namespace BIPSViewer
             // Erases the part of the guide line below the last row drawn, so the line does not run
             // past the end of the data.
             g.DrawLine(pen2, iGuageRight, startpos, iGuageRight, iGuageHeight);
+            pen.Dispose();
+            pen2.Dispose();
+            fb.Dispose();
+            br.Dispose();
+            bg.Dispose();
+            sf.Dispose();
+            f.Dispose();
             return startpos;
         }
 
@@ -1190,6 +1203,7 @@ namespace BIPSViewer
             string curDir = Directory.GetCurrentDirectory();
             driveComboBox.DrawMode = DrawMode.OwnerDrawFixed;
             driveComboBox.BeginUpdate();
+            driveComboBox.Items.Clear();
             drives = DriveInfo.GetDrives();
             mDrives = drives;
             n = 0;
@@ -1340,6 +1354,8 @@ namespace BIPSViewer
                     Rectangle rectDest = new Rectangle(0, 0, bmpBipCore.Width, (int)(fHeight / mZoomScale));
                     gCore.DrawImage(bmpBip, rectDest, 0, 0, bmpBip.Width,
                         (int)(fHeight / mZoomScale / mVerticalRatio), GraphicsUnit.Pixel, imageAttr);
+                    gCore.Dispose();
+                    imageAttr.Dispose();
 
                     System.GC.Collect();
 
@@ -1543,7 +1559,7 @@ namespace BIPSViewer
                     // 左画像上の X位置座標を求める。
                     UInt32 angularResolution;
                     // In pixel mode the core view width comes from the header value at offset 104.
-                    // A value not in the table keeps the previous width and scale.
+                    // A value not in the table gets the width and scale of 360.
                     angularResolution = (UInt32)(*((Int32*)((byte*)header + 104)));
 
                     switch (angularResolution)
@@ -1576,6 +1592,11 @@ namespace BIPSViewer
                         case 2880:
                             corePImagePictureBox.Width = 920;
                             mGLrender.scale = 8f;
+                            break;
+
+                        default:
+                            corePImagePictureBox.Width = 115;
+                            mGLrender.scale = 1;
                             break;
                     }
 
