@@ -338,7 +338,7 @@ internal unsafe static uint BIPSCORE_getVersion(void* handle)
     int version = 0;
     if (handle != null)
     {
-        version = *(int*)((byte*)handle + 9892);
+        version = *(int*)((byte*)handle + HandleVersionOffset);
     }
     return (uint)version;
 }
@@ -383,9 +383,9 @@ internal unsafe static void BIPSCORE_setGammaFilter(void* handle, double gamma_r
     if (handle != null)
     {
         byte* h = (byte*)handle;
-        *(sbyte*)(h + 9960) = (sbyte)(((int)(uint)(gamma_r * 10.0) & 0xFF) - 8);
-        *(sbyte*)(h + 9961) = (sbyte)(((int)(uint)(gamma_g * 10.0) & 0xFF) - 8);
-        *(sbyte*)(h + 9962) = (sbyte)(((int)(uint)(gamma_b * 10.0) & 0xFF) - 8);
+        *(sbyte*)(h + HandleGammaOffset) = (sbyte)(((int)(uint)(gamma_r * 10.0) & 0xFF) - 8);
+        *(sbyte*)(h + HandleGammaOffset + 1) = (sbyte)(((int)(uint)(gamma_g * 10.0) & 0xFF) - 8);
+        *(sbyte*)(h + HandleGammaOffset + 2) = (sbyte)(((int)(uint)(gamma_b * 10.0) & 0xFF) - 8);
     }
 }
 /// <summary>
@@ -396,7 +396,7 @@ internal unsafe static void BIPSCORE_setInverseMode(void* handle, sbyte flag)
 {
     if (handle != null)
     {
-        *((byte*)handle + 10004) = (byte)flag;
+        *((byte*)handle + HandleInverseOffset) = (byte)flag;
     }
 }
 /// <summary>
@@ -407,7 +407,7 @@ internal unsafe static sbyte BIPSCORE_getInverseMode(void* handle)
     sbyte mode = 0;
     if (handle != null)
     {
-        mode = (sbyte)(*((byte*)handle + 10004));
+        mode = (sbyte)(*((byte*)handle + HandleInverseOffset));
     }
     return mode;
 }

@@ -1473,22 +1473,22 @@ namespace BIPSViewer
                 if (mPixelMode == 0)
                 {
                     // 比例表示
-                    *((sbyte*)ptr + 9963) = 1;
+                    *((sbyte*)ptr + Module1.HandleProportionalOffset) = 1;
 
                     header = mpBipHeader;
 
-                    // The vertical ratio is built from two header fields at offsets 48 and 52,
+                    // The vertical ratio is built from the header's vertical scale and pixel aspect,
                     // times 2.
-                    float temp1 = (float)(*((Int16*)((byte*)header + 48))) * (*((float*)((byte*)header + 52))) *  2;
+                    float temp1 = header->verticalScale * header->pixelAspect * 2;
                     mVerticalRatio = temp1;
-                    // The result is scaled by the header value at offset 104 over 360, in floating
+                    // The result is scaled by the angular resolution over 360, in floating
                     // point. For example, 720 doubles temp1, and the first assignment is
                     // overwritten.
-                    mVerticalRatio = (float)(float)((uint)(*((Int32*)((byte*)header + 104))) / 360.0 * temp1);
+                    mVerticalRatio = (float)((uint)header->angularResolution / 360.0 * temp1);
                 }
                 else {
                     // 画素表示
-                    *((sbyte*)ptr + 9963) = 0;
+                    *((sbyte*)ptr + Module1.HandleProportionalOffset) = 0;
 
                     mVerticalRatio = 1.0f;
                 }
@@ -1558,9 +1558,9 @@ namespace BIPSViewer
                 else {
                     // 左画像上の X位置座標を求める。
                     UInt32 angularResolution;
-                    // In pixel mode the core view width comes from the header value at offset 104.
+                    // In pixel mode the core view width comes from the header's angular resolution.
                     // A value not in the table gets the width and scale of 360.
-                    angularResolution = (UInt32)(*((Int32*)((byte*)header + 104)));
+                    angularResolution = (UInt32)header->angularResolution;
 
                     switch (angularResolution)
                     {
@@ -3111,18 +3111,18 @@ namespace BIPSViewer
             mmpixelToolStripMenuItem.Checked = true;
             pixelpixelToolStripMenuItem.Checked = false;
             mPixelMode = 0;
-            _BipHeader* heade;
+            _BipHeader* header;
 
             // 比例表示
-            heade = mpBipHeader;
+            header = mpBipHeader;
 
-            if (heade != null)
+            if (header != null)
             {
-                float temp1 = ((float)(*((Int16*)((byte*)heade + 48))) *  (*((float*)((byte*)heade + 52)))) * 2;
+                float temp1 = header->verticalScale * header->pixelAspect * 2;
                 mVerticalRatio = temp1;
                 // Integer division by 360 here. For example, 1000 gives 2, not the 2.78 that
                 // changePixelMode computes. changePixelMode recomputes the ratio afterwards.
-                mVerticalRatio = (float)((uint)(*((Int32*)((byte*)heade + 104))) / 360 * temp1);
+                mVerticalRatio = (uint)header->angularResolution / 360 * temp1;
             }
 
             changePixelMode();

@@ -16,7 +16,7 @@ private const int HandleStartDepthOffset = 16;
 private const int HandleDepthStepOffset = 20;
 private const int HandleVersionOffset = 9892;
 private const int HandleGammaOffset = 9960;
-private const int HandleProportionalOffset = 9963;
+internal const int HandleProportionalOffset = 9963;
 private const int HandleInverseOffset = 10004;
 private const int HandleSize = 10008;
 
