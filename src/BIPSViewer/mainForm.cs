@@ -373,13 +373,10 @@ namespace BIPSViewer
             // quarter, half and three-quarter points and the right edge of one image width. The
             // letters written at them depend on the header's orientation and direction characters.
             Pen pen = new Pen(mForeColor, 1);
-            string strText;
-            int iPosW;
-            int bottoPm;
-            int xpos1;
-            int mod1;
-            int xpos2;
-            int xposMid;
+            int xLeft;
+            int xRight;
+            int quarter;
+            int xThreeQuarter;
 
             StringFormat sf;
             Font f;
@@ -393,70 +390,63 @@ namespace BIPSViewer
 
             unsafe
             {
-                int iW;
-                int x180;
-                int x90;
+                int width;
+                int xQuarter;
+                int xHalf;
                 int yTop; 
                 // 左画像上の X位置座標を求める。
 
-                int ciW = bmpBip.Width;
+                int turnWidth = bmpBip.Width;
                 if (mPixelMode == 0)
                 {   // 比例表示
                     // In proportional mode one turn is drawn as 360 units before zoom. In pixel
                     // mode it uses the bitmap width.
-                    ciW = 360;
+                    turnWidth = 360;
                 }
 
-                iW = (int)((float)mZoomScale * (float)ciW);
+                width = (int)(mZoomScale * turnWidth);
 
 
                 // 上下境界線を描く。
 
-                xpos2 = mOriginX;
-                // xpos1 is the right edge after horizontal scrolling, and iPosW is the left edge
+                // xRight is the right edge after horizontal scrolling, and xLeft is the left edge
                 // one scaled width before it.
-                xpos1 = xpos2 + iW - horzScrollBar.Value;
-                iPosW = xpos1 - iW;
+                xRight = mOriginX + width - horzScrollBar.Value;
+                xLeft = xRight - width;
 
-                // With iW = 360: mod1 is 90, x180 is left + 90, x90 is left + 180 and xposMid is
-                // right - 90. The variable names do not match the fractions they hold.
-                mod1 = iW / 4;
-                x90 = iW / 2 + iPosW;
-                x180 = mod1 + iPosW;
-                xposMid = xpos1 - mod1;
+                // For example, a width of 360 puts the quarter, half and three-quarter ticks at 90,
+                // 180 and 270 px from the left edge.
+                quarter = width / 4;
+                xHalf = width / 2 + xLeft;
+                xQuarter = quarter + xLeft;
+                xThreeQuarter = xRight - quarter;
                 yTop = mOriginY - 5;
 
-                g.DrawLine(pen, xpos2, yTop, xpos1, yTop);
+                g.DrawLine(pen, mOriginX, yTop, xRight, yTop);
 
                 // Left-edge ticks and letters are only drawn at x 64 or beyond, so they stay out
                 // of the depth guide column.
-                if (64 <= iPosW)
+                if (64 <= xLeft)
                 {
-                    bottoPm = mOriginY;
-
                     g.DrawLine(pen,
-                        iPosW,
-                        bottoPm - 10,
-                        iPosW,
-                        bottoPm - 5);
+                        xLeft,
+                        mOriginY - 10,
+                        xLeft,
+                        mOriginY - 5);
                 }
-                bottoPm = mOriginY;
-
                 g.DrawLine(pen,
-                    xpos1,
-                    bottoPm - 10,
-                    xpos1,
-                    bottoPm - 5);
+                    xRight,
+                    mOriginY - 10,
+                    xRight,
+                    mOriginY - 5);
 
-                if (mOriginX <= x90)
+                if (mOriginX <= xHalf)
                 {
-                    bottoPm = mOriginY;
-
                     g.DrawLine(pen,
-                        x90,
-                        bottoPm - 10,
-                        x90,
-                        bottoPm - 5);
+                        xHalf,
+                        mOriginY - 10,
+                        xHalf,
+                        mOriginY - 5);
                 }
                 sbyte bipStyle = mpBipHeader->orientation;
 
@@ -464,126 +454,104 @@ namespace BIPSViewer
                 // only at the left, half and right positions.
                 if (bipStyle == (sbyte)'A')
                 {             // Oriented core.
-                    if (mOriginX <= x180)
+                    if (mOriginX <= xQuarter)
                     {
-                        bottoPm = mOriginY;
                         g.DrawLine(pen,
-                            x180,
-                            bottoPm - 10,
-                            x180,
-                            bottoPm - 5);
+                            xQuarter,
+                            mOriginY - 10,
+                            xQuarter,
+                            mOriginY - 5);
                     }
-                    if (mOriginX <= xposMid)
+                    if (mOriginX <= xThreeQuarter)
                     {
-                        bottoPm = mOriginY;
                         g.DrawLine(pen,
-                            xposMid,
-                            bottoPm - 10,
-                            xposMid,
-                            bottoPm - 5);
+                            xThreeQuarter,
+                            mOriginY - 10,
+                            xThreeQuarter,
+                            mOriginY - 5);
                     }
                     // 'M' in the direction field selects compass letters. Any other value selects
                     // D, L, U and R.
                     if (mpBipHeader->direction == (sbyte)'M')
                     {
                         // Only magnetic direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
                             // RectangleF is built from a Rectangle whose width and height are set
                             // to the x and y values. The text is drawn near-aligned from the
                             // top-left corner.
-                            RectangleF strRect = new Rectangle(iPosW - 4, bottoPm - 22,
-                                iPosW - 4, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 4, mOriginY - 22,
+                                xLeft - 4, mOriginY - 13);
                             g.DrawString("S", f, brush, strRect, sf);
                         }
 
-                        if (64 <= x180)
+                        if (64 <= xQuarter)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x180 - 6, bottoPm - 22,
-                                x180 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xQuarter - 6, mOriginY - 22,
+                                xQuarter - 6, mOriginY - 13);
                             g.DrawString("W", f, brush, strRect, sf);
                         }
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 6, bottoPm - 22,
-                                  x90 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 6, mOriginY - 22,
+                                  xHalf - 6, mOriginY - 13);
                             g.DrawString("N", f, brush, strRect, sf);
 
                         }
-                        if (64 <= xposMid)
+                        if (64 <= xThreeQuarter)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xposMid - 5, bottoPm - 22,
-                                  xposMid - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xThreeQuarter - 5, mOriginY - 22,
+                                  xThreeQuarter - 5, mOriginY - 13);
                             g.DrawString("E", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 4, bottoPm - 22,
-                                xpos1 - 4, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 4, mOriginY - 22,
+                                xRight - 4, mOriginY - 13);
                             g.DrawString("S", f, brush, strRect, sf);
 
                         }
                     }
                     else {
                         // True direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 5, bottoPm - 22,
-                                iPosW - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 5, mOriginY - 22,
+                                xLeft - 5, mOriginY - 13);
                             g.DrawString("D", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= x180)
+                        if (64 <= xQuarter)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x180 - 5, bottoPm - 22,
-                                x180 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xQuarter - 5, mOriginY - 22,
+                                xQuarter - 5, mOriginY - 13);
                             g.DrawString("L", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 6, bottoPm - 22,
-                                  x90 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 6, mOriginY - 22,
+                                  xHalf - 6, mOriginY - 13);
                             g.DrawString("U", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= xposMid)
+                        if (64 <= xThreeQuarter)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xposMid - 5, bottoPm - 22,
-                                  xposMid - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xThreeQuarter - 5, mOriginY - 22,
+                                  xThreeQuarter - 5, mOriginY - 13);
                             g.DrawString("R", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 5, bottoPm - 22,
-                                xpos1 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 5, mOriginY - 22,
+                                xRight - 5, mOriginY - 13);
                             g.DrawString("D", f, brush, strRect, sf);
 
                         }
@@ -595,62 +563,50 @@ namespace BIPSViewer
                     if (mpBipHeader->direction == (sbyte)'M')
                     {
                         // Only magnetic direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 6, bottoPm - 22,
-                                iPosW - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 6, mOriginY - 22,
+                                xLeft - 6, mOriginY - 13);
                             g.DrawString("W", f, brush, strRect, sf);
                         }
 
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 6, bottoPm - 22,
-                                  x90 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 6, mOriginY - 22,
+                                  xHalf - 6, mOriginY - 13);
                             g.DrawString("N", f, brush, strRect, sf);
 
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 5, bottoPm - 22,
-                                xpos1 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 5, mOriginY - 22,
+                                xRight - 5, mOriginY - 13);
                             g.DrawString("E", f, brush, strRect, sf);
                         }
                     }
                     else {
                         // True direction is specified.
 
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 5, bottoPm - 22,
-                                iPosW - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 5, mOriginY - 22,
+                                xLeft - 5, mOriginY - 13);
                             g.DrawString("L", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 6, bottoPm - 22,
-                                  x90 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 6, mOriginY - 22,
+                                  xHalf - 6, mOriginY - 13);
                             g.DrawString("U", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 5, bottoPm - 22,
-                                xpos1 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 5, mOriginY - 22,
+                                xRight - 5, mOriginY - 13);
                             g.DrawString("R", f, brush, strRect, sf);
 
                         }
@@ -662,61 +618,49 @@ namespace BIPSViewer
                     if (mpBipHeader->direction == (sbyte)'M')
                     {
                         // Only magnetic direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 5, bottoPm - 22,
-                                  iPosW - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 5, mOriginY - 22,
+                                  xLeft - 5, mOriginY - 13);
                             g.DrawString("E", f, brush, strRect, sf);
 
                         }
 
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 4, bottoPm - 22,
-                                  x90 - 4, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 4, mOriginY - 22,
+                                  xHalf - 4, mOriginY - 13);
                             g.DrawString("S", f, brush, strRect, sf);
 
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 6, bottoPm - 22,
-                                xpos1 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 6, mOriginY - 22,
+                                xRight - 6, mOriginY - 13);
                             g.DrawString("W", f, brush, strRect, sf);
 
                         }
                     }
                     else {
                         // True direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 5, bottoPm - 22,
-                                  iPosW - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 5, mOriginY - 22,
+                                  xLeft - 5, mOriginY - 13);
                             g.DrawString("R", f, brush, strRect, sf);
                         }
 
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 5, bottoPm - 22,
-                                  x90 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 5, mOriginY - 22,
+                                  xHalf - 5, mOriginY - 13);
                             g.DrawString("D", f, brush, strRect, sf);
 
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 5, bottoPm - 22,
-                                xpos1 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 5, mOriginY - 22,
+                                xRight - 5, mOriginY - 13);
                             g.DrawString("L", f, brush, strRect, sf);
 
                         }
@@ -727,55 +671,43 @@ namespace BIPSViewer
                     if (mpBipHeader->direction == (sbyte)'M')
                     {
                         // Only magnetic direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 6, bottoPm - 22,
-                                  iPosW - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 6, mOriginY - 22,
+                                  xLeft - 6, mOriginY - 13);
                             g.DrawString("N", f, brush, strRect, sf);
                         }
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 5, bottoPm - 22,
-                                x90 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 5, mOriginY - 22,
+                                xHalf - 5, mOriginY - 13);
                             g.DrawString("E", f, brush, strRect, sf);
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 4, bottoPm - 22,
-                                  xpos1 - 4, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 4, mOriginY - 22,
+                                  xRight - 4, mOriginY - 13);
                             g.DrawString("S", f, brush, strRect, sf);
 
                         }
                     }
                     else {
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 6, bottoPm - 22,
-                                  iPosW - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 6, mOriginY - 22,
+                                  xLeft - 6, mOriginY - 13);
                             g.DrawString("U", f, brush, strRect, sf);
                         }
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 5, bottoPm - 22,
-                                x90 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 5, mOriginY - 22,
+                                xHalf - 5, mOriginY - 13);
                             g.DrawString("R", f, brush, strRect, sf);
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 5, bottoPm - 22,
-                                  xpos1 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 5, mOriginY - 22,
+                                  xRight - 5, mOriginY - 13);
                             g.DrawString("D", f, brush, strRect, sf);
                         }
                     }
@@ -784,58 +716,46 @@ namespace BIPSViewer
                     if (mpBipHeader->direction == (sbyte)'M')
                     {
                         // Only magnetic direction is specified.
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 4, bottoPm - 22,
-                                iPosW - 4, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 4, mOriginY - 22,
+                                xLeft - 4, mOriginY - 13);
                             g.DrawString("S", f, brush, strRect, sf);
 
                         }
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 6, bottoPm - 22,
-                                  x90 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 6, mOriginY - 22,
+                                  xHalf - 6, mOriginY - 13);
                             g.DrawString("W", f, brush, strRect, sf);
 
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 6, bottoPm - 22,
-                                  xpos1 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 6, mOriginY - 22,
+                                  xRight - 6, mOriginY - 13);
                             g.DrawString("N", f, brush, strRect, sf);
                         }
                     }
                     else {
-                        if (64 <= iPosW)
+                        if (64 <= xLeft)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(iPosW - 5, bottoPm - 22,
-                                iPosW - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xLeft - 5, mOriginY - 22,
+                                xLeft - 5, mOriginY - 13);
                             g.DrawString("D", f, brush, strRect, sf);
 
                         }
-                        if (64 <= x90)
+                        if (64 <= xHalf)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(x90 - 5, bottoPm - 22,
-                                  x90 - 5, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xHalf - 5, mOriginY - 22,
+                                  xHalf - 5, mOriginY - 13);
                             g.DrawString("L", f, brush, strRect, sf);
 
                         }
-                        if (64 <= xpos1)
+                        if (64 <= xRight)
                         {
-                            bottoPm = mOriginY;
-
-                            RectangleF strRect = new Rectangle(xpos1 - 6, bottoPm - 22,
-                                  xpos1 - 6, bottoPm - 13);
+                            RectangleF strRect = new Rectangle(xRight - 6, mOriginY - 22,
+                                  xRight - 6, mOriginY - 13);
                             g.DrawString("U", f, brush, strRect, sf);
                         }
                     }
@@ -885,15 +805,14 @@ namespace BIPSViewer
             // labels each depth step the native module reports, at least 22 px apart. It returns
             // the row where drawing stopped, and the part of the guide line below that row is
             // erased.
-            int ii;
+            int millimetres;
             int iY_line;
 
-            int iCurima;
-            long llCurima;
-            int depth, frcd;
-            float curD;
-            float preD;
-            int yMuki;
+            long nextLine;
+            int depth, digit;
+            float startD;
+            float endD;
+            int lastDigit;
 
             Pen pen = new Pen(mForeColor, 1);
             Pen pen2;
@@ -915,90 +834,86 @@ namespace BIPSViewer
 
             g.DrawLine(pen, iGuageRight, mOriginY, iGuageRight, iGuageHeight);
 
-            void* ptr = handleBip;
-
-            curD = Module1.BIPSCORE_getDepth(ptr, 0);
+            startD = Module1.BIPSCORE_getDepth(handleBip, 0);
             // Depth of the last line. The loop stops once it reaches a row past this depth.
-            preD = Module1.BIPSCORE_getDepth(ptr, (long)Module1.BIPSCORE_getTotalLineCount(ptr));
+            endD = Module1.BIPSCORE_getDepth(handleBip, (long)Module1.BIPSCORE_getTotalLineCount(handleBip));
 
-            iCurima = mCurrentLine;
-            int startpos = -iCurima;
-            int iDepth_old = -100;
-            llCurima = iCurima;
+            int row = -mCurrentLine;
+            int lastLabelY = -100;
+            nextLine = mCurrentLine;
 
-            yMuki = 9;
+            lastDigit = 9;
             // 一回の描画
 
-            if (startpos < iGuageHeight)
+            if (row < iGuageHeight)
             {
-                iY_line = startpos + 3;
-                for (; startpos < iGuageHeight; iY_line++, startpos++)
+                iY_line = row + 3;
+                for (; row < iGuageHeight; iY_line++, row++)
                 {
                     // Converts a screen row to an image line. For example, row 174 with origin 74,
                     // ratio 1, zoom 0.5 and current line 300 gives 100 / 0.5 + 300 = 500.
-                    long iTargetLine = (long)((float)(startpos - mOriginY) / mVerticalRatio / mZoomScale + (float)mCurrentLine);
-                    float vD = Module1.BIPSCORE_getDepth(ptr, iTargetLine);
+                    long iTargetLine = (long)((float)(row - mOriginY) / mVerticalRatio / mZoomScale + (float)mCurrentLine);
+                    float vD = Module1.BIPSCORE_getDepth(handleBip, iTargetLine);
                     // In inverse mode depth falls as the line number grows, so the end test
                     // compares the other way.
-                    if (Module1.BIPSCORE_getInverseMode(ptr) != 0)
+                    if (Module1.BIPSCORE_getInverseMode(handleBip) != 0)
                     {
-                        if (vD < preD) break;
+                        if (vD < endD) break;
                     }
                     else {
-                        if (Module1.BIPSCORE_getDepth(ptr, iTargetLine) > preD) break;
+                        if (Module1.BIPSCORE_getDepth(handleBip, iTargetLine) > endD) break;
                     }
 
                     // Only rows inside the image area, and at or past the next fixed-depth line,
                     // get a tick or a label.
-                    if (iTargetLine >= llCurima && startpos >= mOriginY)
+                    if (iTargetLine >= nextLine && row >= mOriginY)
                     {
                         // 線を引く
 
                         if (1f <= mZoomScale && 180 < mpBipHeader->angularResolution)
                         {
-                            g.DrawLine(pen, iGuageRight - 5, startpos, iGuageRight, startpos);
+                            g.DrawLine(pen, iGuageRight - 5, row, iGuageRight, row);
                         }
 
-                        ptr = handleBip;
-                        float tD = Module1.BIPSCORE_getDepth(ptr, llCurima);
+                        float tD = Module1.BIPSCORE_getDepth(handleBip, nextLine);
 
-                        if (Module1.BIPSCORE_getInverseMode(ptr) != 0)
+                        if (Module1.BIPSCORE_getInverseMode(handleBip) != 0)
                         {
                             // Rows are skipped until depth passes the start (or the end in inverse
                             // mode). Line 0 is always allowed.
-                            if (tD < preD && iTargetLine != 0) continue;
+                            if (tD < endD && iTargetLine != 0) continue;
                         }
                         else {
-                            if (tD < curD && iTargetLine != 0) continue;
+                            if (tD < startD && iTargetLine != 0) continue;
                         }
 
 
                         // 深度更新
-                        depth = Module1.BIPSCORE_getIntDepth(ptr, llCurima) / 100;
-                        // frcd is the last digit of the value divided by 100 and is used to detect
-                        // a new step. depth - temp1 * 100 == 0 marks exact multiples of 100, which
-                        // are always labelled.
-                        int temp1 = depth / 100;
-                        frcd = temp1 % 10;
+                        depth = Module1.BIPSCORE_getIntDepth(handleBip, nextLine) / 100;
+                        // depth is in millimetres, and digit is its last decimetre digit, used to
+                        // detect a new step. depth - decimetres * 100 == 0 marks whole decimetres,
+                        // which are always labelled.
+                        int decimetres = depth / 100;
+                        digit = decimetres % 10;
 
-                        if (mOriginY <= startpos)
+                        if (mOriginY <= row)
                         {
-                            if (startpos < mainPictureBox.Height - mMarginBottom)
+                            if (row < mainPictureBox.Height - mMarginBottom)
                             {
-                                if (startpos != mOriginY || iTargetLine == 0)
+                                if (row != mOriginY || iTargetLine == 0)
                                 {
                                     if (180 < mpBipHeader->angularResolution)
                                     {
                                         if (1 <= mZoomScale)
                                         {
-                                            g.DrawLine(pen, iGuageRight - 5, startpos, iGuageRight, startpos);
+                                            g.DrawLine(pen, iGuageRight - 5, row, iGuageRight, row);
                                         }
                                         else if (mZoomScale == 0.5f)
                                         {
-                                            ii = depth - temp1 * 100;
-                                            if (ii == 50 || ii == 0)
+                                            millimetres = depth - decimetres * 100;
+                                            if (millimetres == 50 || millimetres == 0)
                                             {
-                                                g.DrawLine(pen, iGuageRight - 5, startpos, iGuageRight, startpos);
+                                                g.DrawLine(pen, iGuageRight - 5, row, iGuageRight, row);
                                             }
                                         }
                                     }
@@ -1009,11 +924,11 @@ namespace BIPSViewer
 
                                     // A label is drawn when the step digit changed, the last label
                                     // is more than 22 px above and the depth is within range. It
-                                    // is also always drawn on a multiple of 100.
-                                    if ((frcd != yMuki && startpos - iDepth_old > 22 && tD <= edepth) ||
-                                        depth - temp1 * 100 == 0)
+                                    // is also always drawn on a whole decimetre.
+                                    if ((digit != lastDigit && row - lastLabelY > 22 && tD <= edepth) ||
+                                        depth - decimetres * 100 == 0)
                                     {
-                                        g.DrawLine(pen, iGuageRight - 5, startpos, iGuageRight, startpos);
+                                        g.DrawLine(pen, iGuageRight - 5, row, iGuageRight, row);
 
                                         if (iTargetLine != 0)
                                         {
@@ -1037,7 +952,7 @@ namespace BIPSViewer
                                                     g.DrawString(tD.ToString("F3"), f, fb, strRect, sf);
 
                                                     strRect =
-                                                        new Rectangle(4, startpos, iGuageRight - 11, iY_line);
+                                                        new Rectangle(4, row, iGuageRight - 11, iY_line);
                                                     g.DrawString(t2D.ToString("F3"), f, br, strRect, sf);
                                                 }
                                                 break;
@@ -1061,7 +976,7 @@ namespace BIPSViewer
                                                     g.DrawString(tD.ToString("F3"), f, fb, strRect, sf);
 
                                                     strRect =
-                                                        new Rectangle(4, startpos, iGuageRight - 11, iY_line);
+                                                        new Rectangle(4, row, iGuageRight - 11, iY_line);
                                                     g.DrawString(t2D.ToString("F3"), f, bg, strRect, sf);
                                                 }
                                                 break;
@@ -1074,20 +989,19 @@ namespace BIPSViewer
                                                 }
                                                 break;
                                         }
-                                        iDepth_old = startpos;
+                                        lastLabelY = row;
                                     }
                                 }
                             }
                             // Remembers the digit so the next label waits for it to change.
-                            yMuki = frcd;
+                            lastDigit = digit;
                         }
 
 
-                        // 次の線 yCurima がくる位置を求める。
-                        ptr = handleBip;
+                        // 次の線 nextLine がくる位置を求める。
                         // The native module gives the line of the next fixed depth step, and the
                         // loop waits for that line.
-                        llCurima = Module1.BIPSCORE_getNextFixedDepthPos(ptr, iTargetLine);
+                        nextLine = Module1.BIPSCORE_getNextFixedDepthPos(handleBip, iTargetLine);
                     }
                 }
             }
@@ -1096,7 +1010,7 @@ namespace BIPSViewer
             pen2 = new Pen(mBackColor, 1);
             // Erases the part of the guide line below the last row drawn, so the line does not run
             // past the end of the data.
-            g.DrawLine(pen2, iGuageRight, startpos, iGuageRight, iGuageHeight);
+            g.DrawLine(pen2, iGuageRight, row, iGuageRight, iGuageHeight);
             pen.Dispose();
             pen2.Dispose();
             fb.Dispose();
@@ -1104,7 +1018,7 @@ namespace BIPSViewer
             bg.Dispose();
             sf.Dispose();
             f.Dispose();
-            return startpos;
+            return row;
         }
 
         /// <summary>
