@@ -297,7 +297,7 @@ namespace BIPSViewer
             // The export is as wide as the zoomed image plus the same 200 px margin that
             // recalcHorzScrollRange allows for the depth guide. For example, a 720 px image at
             // zoom 0.5 gives 560 px.
-            int w = (int)((float)bmpBip.Width * mZoomScale)+200;
+            int w = (int)(bmpBip.Width * mZoomScale)+200;
             if (corePImagePictureBox.Visible)
             {
                 // When the core view is shown, the export instead spans the core view width plus a
@@ -355,7 +355,7 @@ namespace BIPSViewer
             // Worked example: 1000 total lines, current line 200, zoom 1 and ratio 1 give 800 - 6
             // = 794. With a 600 px picture box, origin 74 and a bottom margin of 60, h is 466, so
             // 466 is used.
-            iW = (int)((float)mZoomScale * (float)numer *
+            iW = (int)(mZoomScale * numer *
                 mVerticalRatio - 6);
             mBottomGuagePos = iW;
             if (h < iW)
@@ -789,7 +789,7 @@ namespace BIPSViewer
                     case 3:
                         // Mode 3 gives geometry height minus depth. For example, a height of 120
                         // and a depth of 15.5 give 104.5.
-                        adjDepth = (float)mBidFile.geometry.height - depth;
+                        adjDepth = mBidFile.geometry.height - depth;
                         break;
                 }
             }
@@ -836,7 +836,7 @@ namespace BIPSViewer
 
             startD = Module1.BIPSCORE_getDepth(handleBip, 0);
             // Depth of the last line. The loop stops once it reaches a row past this depth.
-            endD = Module1.BIPSCORE_getDepth(handleBip, (long)Module1.BIPSCORE_getTotalLineCount(handleBip));
+            endD = Module1.BIPSCORE_getDepth(handleBip, Module1.BIPSCORE_getTotalLineCount(handleBip));
 
             int row = -mCurrentLine;
             int lastLabelY = -100;
@@ -852,7 +852,7 @@ namespace BIPSViewer
                 {
                     // Converts a screen row to an image line. For example, row 174 with origin 74,
                     // ratio 1, zoom 0.5 and current line 300 gives 100 / 0.5 + 300 = 500.
-                    long iTargetLine = (long)((float)(row - mOriginY) / mVerticalRatio / mZoomScale + (float)mCurrentLine);
+                    long iTargetLine = (long)((row - mOriginY) / mVerticalRatio / mZoomScale + mCurrentLine);
                     float vD = Module1.BIPSCORE_getDepth(handleBip, iTargetLine);
                     // In inverse mode depth falls as the line number grows, so the end test
                     // compares the other way.
@@ -1027,7 +1027,7 @@ namespace BIPSViewer
         private int getPageHeight()
         {
             // Visible image height divided by zoom. For example, (600 - 74 - 60) / 0.5 = 932.
-            return (int)((float)(mainPictureBox.Height - mOriginY - mMarginBottom) / mZoomScale);
+            return (int)((mainPictureBox.Height - mOriginY - mMarginBottom) / mZoomScale);
         }
 
         /// <summary>
@@ -1041,12 +1041,12 @@ namespace BIPSViewer
                 long total;
                 // Visible lines per page. Dividing by the vertical ratio turns screen rows into
                 // image lines.
-                int height = (int)((float)getPageHeight() / mVerticalRatio);
+                int height = (int)(getPageHeight() / mVerticalRatio);
 
-                total = (long)Module1.BIPSCORE_getTotalLineCount(handleBip);
+                total = Module1.BIPSCORE_getTotalLineCount(handleBip);
 
                 // 縦スクロールバーを設定する。
-                value = mainPictureBox.Height / 4 - height + (long)total;
+                value = mainPictureBox.Height / 4 - height + total;
                 if (value < 0)
                 {
                     value = 0;
@@ -1068,7 +1068,7 @@ namespace BIPSViewer
 
                     // Zoomed image width plus a 200 px guide margin, minus the view width, gives
                     // the scroll range. A negative result means everything fits.
-                    iy = (int)((float)bmpBip.Width * mZoomScale) + 200 - mainPictureBox.Width;
+                    iy = (int)(bmpBip.Width * mZoomScale) + 200 - mainPictureBox.Width;
                     if (iy < 0)
                     {
                         // 表示領域が、横幅より大きいので、スクロールバー不要
@@ -1078,7 +1078,7 @@ namespace BIPSViewer
                     else {
                         // 横スクロールバーを設定する。
                         int iWK2;
-                        iWK2 = (int)((float)bmpBip.Width * mZoomScale) + 200;
+                        iWK2 = (int)(bmpBip.Width * mZoomScale) + 200;
                         if (mainPictureBox.Width < iWK2)
                         {
                             horzScrollBar.Enabled = true;
@@ -1151,7 +1151,6 @@ namespace BIPSViewer
 
             int n;
             int i;
-            string[] ff;
             string[] cDirs;
             int j;
             string[] items;
@@ -1204,8 +1203,6 @@ namespace BIPSViewer
                 do
                 {
                     lpstr = items[i];
-                    ff = lpstr.Split(splitElms, StringSplitOptions.RemoveEmptyEntries);
-
                     folderListBox.Items.Add(lpstr);
                     i++;
                 } while (i < items.Length);
@@ -1328,32 +1325,32 @@ namespace BIPSViewer
                     // 取得した色要素の最大値を使って色要素補正を正規化する
                     _BipHeader* pHeader = mpBipHeader;
 
-                    float  valu = Math.Abs(pHeader->colorRed);
-                    float  valu2 = Math.Abs(pHeader->colorGreen);
-                    float  valu3 = Math.Abs(pHeader->colorBlue);
+                    float  red = Math.Abs(pHeader->colorRed);
+                    float  green = Math.Abs(pHeader->colorGreen);
+                    float  blue = Math.Abs(pHeader->colorBlue);
 
-                    int temp;
-                    if (valu > valu2)
-                       temp = (int)valu;
+                    int maxRedGreen;
+                    if (red > green)
+                       maxRedGreen = (int)red;
                     else 
-                       temp = (int)valu2;
+                       maxRedGreen = (int)green;
                     
-                    int temp2;
-                    if ( temp > valu3)
-                       temp2 = (int)temp;
+                    int maxColor;
+                    if ( maxRedGreen > blue)
+                       maxColor = maxRedGreen;
                     else
-                       temp2 = (int)valu3;
+                       maxColor = (int)blue;
                     
                     // The normaliser is 99 when the largest absolute header value is below 99 and
                     // 999 when it is below 999. Larger values are used as they are.
-                    int inrm = temp2;
+                    int inrm = maxColor;
                    
-                    if (temp2 < 99)
+                    if (maxColor < 99)
                         inrm = 99;
-                    else if (temp2 < 999)
+                    else if (maxColor < 999)
                         inrm = 999;
                     
-                    float nrm = (int)inrm;
+                    float nrm = inrm;
 
                     // Gain = c / nrm + brightness. For example, a red value of 50 with nrm 99 at
                     // default brightness gives 0.505 + 1.0 = 1.505. A header value of 0 gives the
@@ -1381,13 +1378,12 @@ namespace BIPSViewer
             mGLrender.pixelMode = mPixelMode;
             _BipHeader* header;
 
-            void* ptr = handleBip;
-            if (ptr != null)
+            if (handleBip != null)
             {
                 if (mPixelMode == 0)
                 {
                     // 比例表示
-                    *((sbyte*)ptr + Module1.HandleProportionalOffset) = 1;
+                    *((sbyte*)handleBip + Module1.HandleProportionalOffset) = 1;
 
                     header = mpBipHeader;
 
@@ -1402,7 +1398,7 @@ namespace BIPSViewer
                 }
                 else {
                     // 画素表示
-                    *((sbyte*)ptr + Module1.HandleProportionalOffset) = 0;
+                    *((sbyte*)handleBip + Module1.HandleProportionalOffset) = 0;
 
                     mVerticalRatio = 1.0f;
                 }
@@ -1423,17 +1419,15 @@ namespace BIPSViewer
         /// </summary>
         unsafe private void setImageAlign()
         {
-            int temp;
             _BipHeader* header = mpBipHeader;
             if (header != null)
             {
                 if (mPixelMode == 0)
                 {
                     // 比例表示
-                    temp = mZoomIdent;
                     // In proportional mode the layout depends only on zoom: 2 gives a 22 px core
                     // view, 5 gives 58 px, 20 gives 230 px, and any other value gives 115 px.
-                    switch (temp)
+                    switch (mZoomIdent)
                     {
                         case 2:
                             mMarginBottom = 60;
@@ -1613,10 +1607,9 @@ namespace BIPSViewer
             stopAnimation();
 
             depthForm depthForm1 = new depthForm();
-            void* ptr = handleBip;
-            float startDepth = Module1.BIPSCORE_getDepth(ptr, 0);
-            float endDepth = Module1.BIPSCORE_getDepth(ptr, (long)Module1.BIPSCORE_getTotalLineCount(ptr));
-            float curDepth = Module1.BIPSCORE_getDepth(ptr, mCurrentLine);
+            float startDepth = Module1.BIPSCORE_getDepth(handleBip, 0);
+            float endDepth = Module1.BIPSCORE_getDepth(handleBip, Module1.BIPSCORE_getTotalLineCount(handleBip));
+            float curDepth = Module1.BIPSCORE_getDepth(handleBip, mCurrentLine);
             float newDepth = curDepth;
 
             this.AllowDrop = false;
@@ -1684,32 +1677,32 @@ namespace BIPSViewer
             stopAnimation();
             // Arrow step and snap grid in image lines: 40 divided by ratio and zoom. For example,
             // ratio 1 and zoom 0.5 give 80.
-            int itmp = (int)(double)(float)(40 / mVerticalRatio / mZoomScale);
+            int step = (int)(float)(40 / mVerticalRatio / mZoomScale);
 
             switch (e.Type)
             {
                 case ScrollEventType.SmallDecrement://上矢印
-                    if (e.OldValue - itmp < vertScrollBar.Minimum)
+                    if (e.OldValue - step < vertScrollBar.Minimum)
                     {
                         e.NewValue = vertScrollBar.Minimum;
                     }
                     else {
-                        e.NewValue = e.OldValue - itmp;
+                        e.NewValue = e.OldValue - step;
                     }
                     break;
                 case ScrollEventType.SmallIncrement://下矢印
-                    if (vertScrollBar.Maximum < e.OldValue + itmp)
+                    if (vertScrollBar.Maximum < e.OldValue + step)
                     {
                         e.NewValue = vertScrollBar.Maximum;
                     }
                     else {
-                        e.NewValue = e.OldValue + itmp;
+                        e.NewValue = e.OldValue + step;
                     }
                     break;
                 case ScrollEventType.LargeDecrement:
                     // A page step is the number of visible lines, clamped to the scroll bar
                     // limits.
-                    int pageHeight = (int)((float)getPageHeight() / mVerticalRatio);
+                    int pageHeight = (int)(getPageHeight() / mVerticalRatio);
 
                     if (e.OldValue - pageHeight < vertScrollBar.Minimum)
                     {
@@ -1720,7 +1713,7 @@ namespace BIPSViewer
                     }
                     break;
                 case ScrollEventType.LargeIncrement:
-                    int pageHeight2 = (int)((float)getPageHeight() / mVerticalRatio);
+                    int pageHeight2 = (int)(getPageHeight() / mVerticalRatio);
 
                     if (vertScrollBar.Maximum < e.OldValue + pageHeight2)
                     {
@@ -1735,19 +1728,18 @@ namespace BIPSViewer
             vsToolTip.Active = true;
             // Snaps the value down to the grid so the top line always sits on a step. For example,
             // 170 on an 80 grid becomes 160.
-            e.NewValue = (e.NewValue / itmp) * itmp;
-            int new1 = e.NewValue;
-            float floatValue = Module1.BIPSCORE_getDepth(handleBip, new1);
+            e.NewValue = (e.NewValue / step) * step;
+            float depth = Module1.BIPSCORE_getDepth(handleBip, e.NewValue);
 
-            string vsValue = floatValue.ToString("F3") + " m";
+            string vsValue = depth.ToString("F3") + " m";
             // The tooltip y is the value scaled to the track height, which is the bar height minus
             // two thumb heights.
-            float valu1 = (float)(vertScrollBar.Height -
-                (SystemInformation.VerticalScrollBarThumbHeight << 1));
-            float valu2 = (float)(valu1 / (float)vertScrollBar.Maximum);
+            float trackHeight = vertScrollBar.Height -
+                (SystemInformation.VerticalScrollBarThumbHeight << 1);
+            float pixelsPerValue = trackHeight / vertScrollBar.Maximum;
 
             vsToolTip.Show(vsValue, vertScrollBar, vertScrollBar.Width + 8,
-                (int)((float)vertScrollBar.Value * valu2));
+                (int)(vertScrollBar.Value * pixelsPerValue));
             updatePos(false);
         }
 
@@ -1773,73 +1765,63 @@ namespace BIPSViewer
             {
                 return;
             }
-            // hor is the right edge of the zoomed image after scrolling, and prewPos is the left
+            // xRight is the right edge of the zoomed image after scrolling, and xLeft is the left
             // edge.
-            int hor = (int)((float)bmpBip.Width * mZoomScale) - horzScrollBar.Value
+            int xRight = (int)(bmpBip.Width * mZoomScale) - horzScrollBar.Value
                 + mOriginX;
 
-            int prewPos = hor - (int)((float)bmpBip.Width * mZoomScale);
-            // startAngle is the middle of the image, where the angle is 0.
-            int startAngle = prewPos - (int)(bmpBip.Width * mZoomScale * -0.5);
+            int xLeft = xRight - (int)(bmpBip.Width * mZoomScale);
+            // xCentre is the middle of the image, where the angle is 0.
+            int xCentre = xLeft - (int)(bmpBip.Width * mZoomScale * -0.5);
             // とりあえず 北が 0度の座標系を見て X位置に対応した X位置を求める。
-            if (prewPos <= e.Location.X && e.Location.X <= hor)
+            if (xLeft <= e.Location.X && e.Location.X <= xRight)
             {
                 // Only points from the image top to 33 px above the box bottom are measured.
                 if (mOriginY <= e.Location.Y && e.Location.Y <= mainPictureBox.Height - 33)
                 {
-                    float valFa = 0;
+                    float angle = 0;
                     sbyte orient = mpBipHeader->orientation;
                     if (orient == 'A')
                     { //Oriented core.
                         // bmpBip.Width / 360 is an integer division. For example, a 720 px image
                         // gives 2 px per degree, so 40 px right of the centre at zoom 1 is 20
                         // degrees.
-                        valFa = (float)(((float)e.Location.X - (float)startAngle) /
-                            (float)(bmpBip.Width / 360) / mZoomScale);
+                        angle = (float)(e.Location.X - xCentre) / (bmpBip.Width / 360) / mZoomScale;
                     }
                     else if (orient == 'N')
                     { //Center of geometry.
                         // The other orientations halve the angle and then shift it: E by +90, W by
                         // -90, and S by 180 toward the opposite side.
-                        float valFa2 = (float)((float)e.Location.X - (float)startAngle) /
-                            (float)(bmpBip.Width / 360) / mZoomScale * 0.5f;
-                        valFa = valFa2;
+                        angle = (float)(e.Location.X - xCentre) / (bmpBip.Width / 360) / mZoomScale * 0.5f;
                     }
                     else if (orient == 'E')
                     {
-                        float valFa2 = (float)((float)e.Location.X - (float)startAngle) /
-                           (float)(bmpBip.Width / 360) / mZoomScale * 0.5f;
-                        valFa = valFa2;
-                        valFa += 90.0f;
+                        angle = (float)(e.Location.X - xCentre) / (bmpBip.Width / 360) / mZoomScale * 0.5f;
+                        angle += 90.0f;
                     }
                     else if (orient == 'W')
                     {
-                        float valFa2 = (float)((float)e.Location.X - (float)startAngle) /
-                           (float)(bmpBip.Width / 360) / mZoomScale * 0.5f;
-                        valFa = valFa2;
-                        valFa -= 90.0f;
+                        angle = (float)(e.Location.X - xCentre) / (bmpBip.Width / 360) / mZoomScale * 0.5f;
+                        angle -= 90.0f;
                     }
                     else if (orient == 'S')
                     {
-                        float valFa2 = (float)((float)e.Location.X - (float)startAngle) /
-                           (float)(bmpBip.Width / 360) / mZoomScale * 0.5f;
-                        valFa = valFa2;
-                        if (valFa > 0)
-                            valFa -= 180f;
+                        angle = (float)(e.Location.X - xCentre) / (bmpBip.Width / 360) / mZoomScale * 0.5f;
+                        if (angle > 0)
+                            angle -= 180f;
                         else
-                            valFa += 180f;
+                            angle += 180f;
                     }
                     // The X value is stored truncated to whole degrees. The label shows the
                     // untruncated value, rounded by F0.
-                    mCurrentLocX = (int)(valFa);
+                    mCurrentLocX = (int)angle;
 
                     // Same row-to-line mapping as the depth guide.
                     long y = (long)((e.Location.Y - mOriginY) / mZoomScale / mVerticalRatio +
-                        (float)mCurrentLine);
+                        mCurrentLine);
                     
-                    float valFa3 = Module1.BIPSCORE_getDepth(handleBip, y);
-                    mCurrentLocY = valFa3;
-                    string valueString = (valFa3).ToString("F3") + "m,  " + valFa.ToString("F0") + "(deg)";
+                    mCurrentLocY = Module1.BIPSCORE_getDepth(handleBip, y);
+                    string valueString = mCurrentLocY.ToString("F3") + "m,  " + angle.ToString("F0") + "(deg)";
                     // While the start point is being held, the mouse updates the end label. Once
                     // both points are taken (state 2), neither label changes.
                     if (mLocTarget == 1)
@@ -1872,8 +1854,8 @@ namespace BIPSViewer
             // the end point has been taken.
             if (mLocTarget == 1)
             {           // 始点を取得済みだったら
-                mBipPointItem.x2 = (float)mCurrentLocX;
-                mBipPointItem.y2 = (float)mCurrentLocY;
+                mBipPointItem.x2 = mCurrentLocX;
+                mBipPointItem.y2 = mCurrentLocY;
                 mLocTarget = 2;
                 pointSaveButton.Enabled = true;
             }
@@ -1886,8 +1868,8 @@ namespace BIPSViewer
                 loc2ValueLabel.Text = "";
             }
             else {      // 何も動作中でなかったら
-                mBipPointItem.x1 = (float)mCurrentLocX;
-                mBipPointItem.y1 = (float)mCurrentLocY;
+                mBipPointItem.x1 = mCurrentLocX;
+                mBipPointItem.y1 = mCurrentLocY;
                 mLocTarget = 1;
                 pointRestButton.Enabled = true;
             }
@@ -2322,14 +2304,14 @@ namespace BIPSViewer
             }
 
             // スクロールの位置を更新する。
-            int tmp = mCurrentLine + mAnimateStep;
+            int nextLine = mCurrentLine + mAnimateStep;
             // Past the scroll bar maximum, the animation stops and the line stays where it is.
-            if (vertScrollBar.Maximum < tmp)
+            if (vertScrollBar.Maximum < nextLine)
             {
                 stopAnimation();
             }
             else {
-                mCurrentLine = tmp;
+                mCurrentLine = nextLine;
             }
 
             if (handleBip != null)
@@ -2337,9 +2319,9 @@ namespace BIPSViewer
                 int scroll;
                 // Same snap grid as vertScrollBar_Scroll. A changed grid step is left to the
                 // scroll bar. Within a step, the image is refilled from mCurrentLine directly.
-                int abc = (int)((float)40 / mVerticalRatio / mZoomScale);
+                int step = (int)(40 / mVerticalRatio / mZoomScale);
 
-                scroll = mCurrentLine / abc * abc;
+                scroll = mCurrentLine / step * step;
                 if (scroll != vertScrollBar.Value)
                 {
                     // スクロールバーの値が変わったので後は任せる。
@@ -2785,8 +2767,7 @@ namespace BIPSViewer
         {
             // The check mark and the context item follow the toggled value, and the data file's
             // flag is set only when a data file is loaded.
-            byte toggleFlag = (byte)((!showCuttinglineToolStripMenuItem.Checked) ? 1 : 0);
-            showCuttinglineToolStripMenuItem.Checked = toggleFlag != 0;
+            showCuttinglineToolStripMenuItem.Checked = !showCuttinglineToolStripMenuItem.Checked;
             showCuttinglineContextMenuItem.Checked = showCuttinglineToolStripMenuItem.Checked;
 
             if (mBidFile != null)
@@ -2798,8 +2779,7 @@ namespace BIPSViewer
 
         private void showcommentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            byte toggleFlag = (byte)((!showcommentToolStripMenuItem.Checked) ? 1 : 0);
-            showcommentToolStripMenuItem.Checked = toggleFlag != 0;
+            showcommentToolStripMenuItem.Checked = !showcommentToolStripMenuItem.Checked;
             showCommentContextMenuItem.Checked = showcommentToolStripMenuItem.Checked;
 
             if (mBidFile != null)
@@ -3154,8 +3134,7 @@ namespace BIPSViewer
                     if (mStartDepth == adjustedRec.startRec)
                     {
                         //補正区間の開始深度とファイルの開始深度が同じだったら
-                        float tmpAdjInc = adjustedRec.adjInc;
-                        if (tmpAdjInc == 90.0f)
+                        if (adjustedRec.adjInc == 90.0f)
                         {
                             mIsVertUpward = true;
                         }
