@@ -453,7 +453,7 @@ internal unsafe static void Cylinder_Init(Cylinder* cylinder)
 /// thickness, height, roll or mode show up without a separate update. The roll is kept in s_roll
 /// first, because Cylinder_Build reads it in inside mode.
 /// </summary>
-internal unsafe static void Cylinder_Draw(Cylinder* cylinder, uint textureName, float pos, float thickness, float height, float roll, sbyte expansionMode, [MarshalAs(UnmanagedType.U1)] bool insideMode)
+internal unsafe static void Cylinder_Draw(Cylinder* cylinder, uint textureName, float pos, float thickness, float height, float roll, sbyte expansionMode, bool insideMode)
 {
     byte* c = (byte*)cylinder;
     // Must be set before Cylinder_Build, which reads s_roll for the U offset.

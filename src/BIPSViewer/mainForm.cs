@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
 using System.Xml.Serialization;
@@ -291,7 +290,6 @@ namespace BIPSViewer
         /// <summary>
         /// 画像表示補助関数
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         unsafe private Boolean saveImage(string fileName)
         {
             // The export is as wide as the zoomed image plus the same 200 px margin that
@@ -3151,7 +3149,7 @@ namespace BIPSViewer
         /// so the base form is still disposed.
         /// </summary>
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {

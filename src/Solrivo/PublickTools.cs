@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 using System.Collections;
 
 namespace Solrivo
@@ -41,7 +40,7 @@ namespace Solrivo
         /// <summary>
         /// Cleanup runs only on an explicit Dispose, because this class declares no finalizer.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -70,11 +69,10 @@ namespace Solrivo
 
         public BidHeader()
         {
-            string str = "";
-            this.fileName = str;
+            this.fileName = "";
             this.version = 0;
-            this.date = str;
-            this.time = str;
+            this.date = "";
+            this.time = "";
             // These defaults apply until a file's header values are assigned.
             this.widthDecimals = 1;
             this.widthStep = 50;
@@ -82,7 +80,7 @@ namespace Solrivo
             this.enableAzimuth = 0;
         }
         
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
         }
         public void Dispose()
@@ -106,18 +104,17 @@ namespace Solrivo
 
         public BidGeometry()
         {
-            string str = "";
-            this.locality = str;
-            this.latitude = str;
-            this.longitude = str;
+            this.locality = "";
+            this.latitude = "";
+            this.longitude = "";
             this.height = 0f;
             this.locType = 0;
-            this.locImg = str;
+            this.locImg = "";
             this.loc_x = 0f;
             this.loc_y = 0f;
             this.loc_z = 0f;
         }
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
         }
         public void Dispose()
@@ -149,24 +146,23 @@ namespace Solrivo
 
         public BidBoring()
         {
-            string str = "";
-            this.title = str;
-            this.subTitle = str;
-            this.boring = str;
-            this.index = str;
-            this.operatorName = str;
-            this.client = str;
-            this.agent = str;
-            this.coreMan = str;
-            this.boreMan = str;
-            this.dateFrom = str;
-            this.dateTo = str;
+            this.title = "";
+            this.subTitle = "";
+            this.boring = "";
+            this.index = "";
+            this.operatorName = "";
+            this.client = "";
+            this.agent = "";
+            this.coreMan = "";
+            this.boreMan = "";
+            this.dateFrom = "";
+            this.dateTo = "";
             this.length = 0f;
             this.diameter = 0f;
             this.stDir = 0f;
             this.stInc = 0f;
             this.slope = 0f;
-            this.machine = str;
+            this.machine = "";
         }
     }
 
@@ -190,9 +186,8 @@ namespace Solrivo
 
         public BidBipAnalysis()
         {
-            string str = "";
-            this.rxIndex = str;
-            this.bipsMan = str;
+            this.rxIndex = "";
+            this.bipsMan = "";
             this.startRec = 0f;
             this.endRec = 0f;
         }
@@ -457,14 +452,14 @@ namespace Solrivo
                 {
                     lower = 0f;
                     upper = 0f;
-                    Depth depth = (Depth)this.arrData[index];
+                    Depth depth = this.arrData[index];
                     if (depth != null)
                     {
                         lower = depth.record;
                     }
                     if (index + 1 < this.arrData.Count)
                     {
-                        Depth depth2 = (Depth)this.arrData[index + 1];
+                        Depth depth2 = this.arrData[index + 1];
                         if (depth2 != null)
                         {
                             upper = depth2.record;
@@ -546,7 +541,6 @@ namespace Solrivo
         /// Compares field by field with exact float equality. number, widthIndex and commentIndex
         /// are left out, so renumbered copies still match. A null item throws.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool isEqual(BidDiscontinuity item)
         {
             bool result = false;
@@ -592,7 +586,6 @@ namespace Solrivo
         /// Exact float comparison over geometry and line style; number and commentIndex are
         /// ignored.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool isEqual(BidWidth item)
         {
             bool result = false;
@@ -621,8 +614,7 @@ namespace Solrivo
         public BidComment()
         {
             this.number = 0;
-            string str = "";
-            this.type = str;
+            this.type = "";
             this.startRec = 0f;
             this.startAdj = 0f;
             this.endRec = 0f;
@@ -632,12 +624,11 @@ namespace Solrivo
             this.lineStyle = 0;
             this.lineWidth = 0;
             this.lineColor = 0;
-            this.text = str;
+            this.text = "";
         }
         /// <summary>
         /// type and text are compared by value through string ==. number is ignored.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool isEqual(BidComment item)
         {
             bool result = false;
