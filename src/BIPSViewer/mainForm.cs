@@ -346,19 +346,19 @@ namespace BIPSViewer
         {
             // Sets where the depth guide ends on the core view. It ends at the last image line,
             // but never below the drawable area.
-            long h;
-            int iW;
-            long numer = (long)Module1.BIPSCORE_getTotalLineCount(handleBip) - mCurrentLine;
-            h = mainPictureBox.Height - mOriginY - mMarginBottom;
+            long maxLength;
+            int length;
+            long remainingLines = (long)Module1.BIPSCORE_getTotalLineCount(handleBip) - mCurrentLine;
+            maxLength = mainPictureBox.Height - mOriginY - mMarginBottom;
             // Worked example: 1000 total lines, current line 200, zoom 1 and ratio 1 give 800 - 6
-            // = 794. With a 600 px picture box, origin 74 and a bottom margin of 60, h is 466, so
-            // 466 is used.
-            iW = (int)(mZoomScale * numer *
+            // = 794. With a 600 px picture box, origin 74 and a bottom margin of 60, maxLength is
+            // 466, so 466 is used.
+            length = (int)(mZoomScale * remainingLines *
                 mVerticalRatio - 6);
-            mBottomGuagePos = iW;
-            if (h < iW)
+            mBottomGuagePos = length;
+            if (maxLength < length)
             {
-                mBottomGuagePos = (int)h;
+                mBottomGuagePos = (int)maxLength;
             }
         }
 
@@ -1060,14 +1060,14 @@ namespace BIPSViewer
         {
             if (bmpBip != null)
             {
-                int iy;
+                int range;
                 if( !corePImagePictureBox.Visible )
                 {
 
                     // Zoomed image width plus a 200 px guide margin, minus the view width, gives
                     // the scroll range. A negative result means everything fits.
-                    iy = (int)(bmpBip.Width * mZoomScale) + 200 - mainPictureBox.Width;
-                    if (iy < 0)
+                    range = (int)(bmpBip.Width * mZoomScale) + 200 - mainPictureBox.Width;
+                    if (range < 0)
                     {
                         // 表示領域が、横幅より大きいので、スクロールバー不要
                         horzScrollBar.Value = horzScrollBar.Minimum;
@@ -1075,24 +1075,24 @@ namespace BIPSViewer
                     }
                     else {
                         // 横スクロールバーを設定する。
-                        int iWK2;
-                        iWK2 = (int)(bmpBip.Width * mZoomScale) + 200;
-                        if (mainPictureBox.Width < iWK2)
+                        int width;
+                        width = (int)(bmpBip.Width * mZoomScale) + 200;
+                        if (mainPictureBox.Width < width)
                         {
                             horzScrollBar.Enabled = true;
 
-                            horzScrollBar.Maximum = iy;
+                            horzScrollBar.Maximum = range;
                         }
                     }
                 }
                 else {
-                    iy = corePImagePictureBox.Width;
+                    range = corePImagePictureBox.Width;
                     // With the core view shown, the scroll range is the core view width itself,
                     // and the view is pinned back to mOriginX when it fits.
-                    if (mainPictureBox.Width < iy)
+                    if (mainPictureBox.Width < range)
                     {
                         horzScrollBar.Enabled = true;
-                        horzScrollBar.Maximum = iy;
+                        horzScrollBar.Maximum = range;
                     }
                     else
                     {
@@ -1387,12 +1387,12 @@ namespace BIPSViewer
 
                     // The vertical ratio is built from the header's vertical scale and pixel aspect,
                     // times 2.
-                    float temp1 = header->verticalScale * header->pixelAspect * 2;
-                    mVerticalRatio = temp1;
+                    float scaleRatio = header->verticalScale * header->pixelAspect * 2;
+                    mVerticalRatio = scaleRatio;
                     // The result is scaled by the angular resolution over 360, in floating
-                    // point. For example, 720 doubles temp1, and the first assignment is
+                    // point. For example, 720 doubles scaleRatio, and the first assignment is
                     // overwritten.
-                    mVerticalRatio = (float)((uint)header->angularResolution / 360.0 * temp1);
+                    mVerticalRatio = (float)((uint)header->angularResolution / 360.0 * scaleRatio);
                 }
                 else {
                     // 画素表示
@@ -3010,11 +3010,11 @@ namespace BIPSViewer
 
             if (header != null)
             {
-                float temp1 = header->verticalScale * header->pixelAspect * 2;
-                mVerticalRatio = temp1;
+                float scaleRatio = header->verticalScale * header->pixelAspect * 2;
+                mVerticalRatio = scaleRatio;
                 // Integer division by 360 here. For example, 1000 gives 2, not the 2.78 that
                 // changePixelMode computes. changePixelMode recomputes the ratio afterwards.
-                mVerticalRatio = (uint)header->angularResolution / 360 * temp1;
+                mVerticalRatio = (uint)header->angularResolution / 360 * scaleRatio;
             }
 
             changePixelMode();
