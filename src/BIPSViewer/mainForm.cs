@@ -2959,7 +2959,6 @@ namespace BIPSViewer
         /// </summary>
         private void corePImagePictureBox_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
             if (mGlPrepared)
             {
                 mGLrender.draw(mOriginY, mMarginBottom,
