@@ -354,14 +354,12 @@ internal unsafe static long BIPSCORE_getNextFixedDepthPos(void* handle, long pos
     if (handle != null)
     {
         long next = pos + 1;
-        float startDepth = BIPSCORE_getDepth(handle, pos);
         // Dividing by 100 gives steps of 0.001, so step % 10 == 0 marks whole multiples of 0.01.
-        long startStep = (int)(float)((startDepth + (double)0.00001f) * 100000.0) / 100;
+        long startStep = BIPSCORE_getIntDepth(handle, pos) / 100;
         long count = BIPSCORE_getTotalLineCount(handle);
         while (next < count)
         {
-            float depth = BIPSCORE_getDepth(handle, next);
-            long step = (int)(float)((depth + (double)0.00001f) * 100000.0) / 100;
+            long step = BIPSCORE_getIntDepth(handle, next) / 100;
             // The comparison with startStep makes a start that already sits on a 0.01 mark move
             // forward to the next mark instead of returning its own record.
             if (step % 10 == 0 && startStep != step)

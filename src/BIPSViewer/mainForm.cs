@@ -859,7 +859,7 @@ namespace BIPSViewer
                         if (vD < endD) break;
                     }
                     else {
-                        if (Module1.BIPSCORE_getDepth(handleBip, iTargetLine) > endD) break;
+                        if (vD > endD) break;
                     }
 
                     // Only rows inside the image area, and at or past the next fixed-depth line,
