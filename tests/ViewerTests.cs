@@ -64,6 +64,22 @@ namespace BIPSViewer.Tests
             Get<ScrollBar>("vertScrollBar").Value = 120;
             Assert.AreEqual(5.12f, CurrentDepth(), 1e-4);
 
+            // Its arrows and track, raised as Mono's bar raises them (no old value): a 40-line step
+            // down from the bar's value, then a page up from the bottom, as Previous goes.
+            ScrollBar bar = Get<ScrollBar>("vertScrollBar");
+            var args = new ScrollEventArgs(ScrollEventType.SmallIncrement, bar.Value + 1);
+            Call("vertScrollBar_Scroll", bar, args);
+            bar.Value = args.NewValue;
+            Assert.AreEqual(5.16f, CurrentDepth(), 1e-4);
+            Click("bottomToolStripMenuItem");
+            args = new ScrollEventArgs(ScrollEventType.LargeDecrement, bar.Value - 1);
+            Call("vertScrollBar_Scroll", bar, args);
+            bar.Value = args.NewValue;
+            float pageUp = CurrentDepth();
+            Click("bottomToolStripMenuItem");
+            Click("previousToolStripMenuItem");
+            Assert.AreEqual(CurrentDepth(), pageUp, 1e-4);
+
             // The depth typed in the dialog, rounded down to 40 mm.
             var texts = TestSupport.AnswerDialogs(() => Click("depthToolStripMenuItem"), dialog =>
             {

@@ -1680,21 +1680,21 @@ namespace BIPSViewer
             switch (e.Type)
             {
                 case ScrollEventType.SmallDecrement://上矢印
-                    if (e.OldValue - step < vertScrollBar.Minimum)
+                    if (vertScrollBar.Value - step < vertScrollBar.Minimum)
                     {
                         e.NewValue = vertScrollBar.Minimum;
                     }
                     else {
-                        e.NewValue = e.OldValue - step;
+                        e.NewValue = vertScrollBar.Value - step;
                     }
                     break;
                 case ScrollEventType.SmallIncrement://下矢印
-                    if (vertScrollBar.Maximum < e.OldValue + step)
+                    if (vertScrollBar.Maximum < vertScrollBar.Value + step)
                     {
                         e.NewValue = vertScrollBar.Maximum;
                     }
                     else {
-                        e.NewValue = e.OldValue + step;
+                        e.NewValue = vertScrollBar.Value + step;
                     }
                     break;
                 case ScrollEventType.LargeDecrement:
@@ -1702,23 +1702,23 @@ namespace BIPSViewer
                     // limits.
                     int pageHeight = (int)(getPageHeight() / mVerticalRatio);
 
-                    if (e.OldValue - pageHeight < vertScrollBar.Minimum)
+                    if (vertScrollBar.Value - pageHeight < vertScrollBar.Minimum)
                     {
                         e.NewValue = vertScrollBar.Minimum;
                     }
                     else {
-                        e.NewValue = e.OldValue - pageHeight;
+                        e.NewValue = vertScrollBar.Value - pageHeight;
                     }
                     break;
                 case ScrollEventType.LargeIncrement:
                     int pageHeight2 = (int)(getPageHeight() / mVerticalRatio);
 
-                    if (vertScrollBar.Maximum < e.OldValue + pageHeight2)
+                    if (vertScrollBar.Maximum < vertScrollBar.Value + pageHeight2)
                     {
                         e.NewValue = vertScrollBar.Maximum;
                     }
                     else {
-                        e.NewValue = e.OldValue + pageHeight2;
+                        e.NewValue = vertScrollBar.Value + pageHeight2;
                     }
                     break;
             }
